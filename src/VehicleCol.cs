@@ -53,7 +53,7 @@ public class VehicleCol : MonoBehaviour
        
          if(col.gameObject.tag =="Car")
         {
-           StartCoroutine(show());
+           GameObject.Find("GameManager").GetComponent<GameManager>().StartCoroutine(show());
             Debug.Log("carcollided");
             this.gameObject.SetActive(false);
             col.gameObject.GetComponent<BoxCollider>().enabled = false;
