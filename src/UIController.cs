@@ -218,9 +218,15 @@ public class UIController : MonoBehaviour {
             Time.timeScale = 0;
         }
 
-        // Unlocks only when finishing the furthest unlocked part. With MaxSceneOne 3, finishing
-        // part 3 stores 4, while replaying part 2 stores nothing. Part 20 never writes.
-        if (currentScenePart != 20 && currentScenePart >= MaxSceneOne) {
+        // Unlocks only when finishing the furthest unlocked part of this level (MaxSceneOne on
+        // level 1, MaxSceneTwo on level 2). With 3 unlocked, finishing part 3 stores 4, while
+        // replaying part 2 stores nothing. Part 20 never writes.
+        if (Application.loadedLevel == 2) {
+            if (currentScenePart != 20 && currentScenePart >= MaxSceneTwo) {
+                PlayerPrefs.SetInt("MaxSceneTwo",currentScenePart + 1);
+            }
+        }
+        else if (currentScenePart != 20 && currentScenePart >= MaxSceneOne) {
             PlayerPrefs.SetInt("MaxSceneOne",currentScenePart + 1);
         }
 
