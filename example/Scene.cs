@@ -12,10 +12,10 @@ public static class Scene
         return go;
     }
 
-    // A trigger zone, named as its tag.
-    static void Zone(string tag)
+    // The trigger message that Unity sends the vehicle on entering or staying in a zone.
+    public static void Drive(string message, string zone)
     {
-        Make(tag, true, tag).AddComponent<BoxCollider>();
+        GameObject.Find("Vehicle").SendMessage(message, GameObject.Find(zone).GetComponent<Collider>());
     }
 
     public static void Build(int level)
@@ -80,10 +80,8 @@ public static class Scene
         vehicle.police = Make("Police", false);
         vehicle.endingcamera = Make("EndingCamera", false);
         vehicle.animalsrun = animals;
-        Zone("path");
-        Zone("Car");
-        Zone("tire");
-        Zone("Boundary");
-        Zone("Destination");
+        // The trigger zones, named as their tags.
+        foreach (string tag in new[] { "path", "Car", "tire", "Boundary", "Destination" })
+            Make(tag, true, tag).AddComponent<BoxCollider>();
     }
 }

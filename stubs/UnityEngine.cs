@@ -11,19 +11,17 @@ namespace UnityEngine
     {
         internal static List<GameObject> all = new List<GameObject>();
         internal List<Component> components = new List<Component>();
-        bool active = true;
         public string name;
         public string tag = "Untagged";
+        public bool activeSelf { get; private set; } = true;
 
         public GameObject(string name) { this.name = name; all.Add(this); }
-
-        public bool activeSelf { get { return active; } }
 
         // Deactivating a GameObject also stops all coroutines attached to it.
         public void SetActive(bool value)
         {
-            active = value;
-            if (!value) Engine.routines.RemoveAll(r => !r.invoke && r.owner.gameObject == this);
+            activeSelf = value;
+            if (!value) Engine.routines.RemoveAll(r => r.owner == this);
         }
 
         public T GetComponent<T>() where T : Component
@@ -34,19 +32,18 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component, new()
         {
-            T c = new T();
-            c.gameObject = this;
+            T c = new T { gameObject = this };
             components.Add(c);
             return c;
         }
 
-        public static GameObject Find(string name) { return all.Find(g => g.active && g.name == name); }
+        public static GameObject Find(string name) { return all.Find(g => g.activeSelf && g.name == name); }
 
-        public static GameObject[] FindGameObjectsWithTag(string tag) { return all.FindAll(g => g.active && g.tag == tag).ToArray(); }
+        public static GameObject[] FindGameObjectsWithTag(string tag) { return all.FindAll(g => g.activeSelf && g.tag == tag).ToArray(); }
 
         public void SendMessage(string methodName, object value = null)
         {
-            foreach (Component c in components.ToArray()) if (c is MonoBehaviour) ((MonoBehaviour)c).Call(methodName, value);
+            foreach (Component c in components.ToArray()) if (c is MonoBehaviour m) m.Call(methodName, value);
         }
     }
 
@@ -69,7 +66,8 @@ namespace UnityEngine
             return m.Invoke(this, BindingFlags.DoNotWrapExceptions, null, args, null);
         }
 
-        public void Invoke(string methodName, float time) { Engine.Start(this, Later(methodName, time), true); }
+        // Invoke goes on when the object is deactivated; coroutines stop.
+        public void Invoke(string methodName, float time) { Engine.Start(null, Later(methodName, time)); }
 
         IEnumerator Later(string methodName, float time)
         {
@@ -77,14 +75,14 @@ namespace UnityEngine
             Call(methodName);
         }
 
-        public void StartCoroutine(IEnumerator routine) { Engine.Start(this, routine, false); }
+        public void StartCoroutine(IEnumerator routine) { Engine.Start(gameObject, routine); }
 
         public void StartCoroutine(string methodName, object value) { StartCoroutine((IEnumerator)Call(methodName, value)); }
     }
 
     public class WaitForSeconds
     {
-        public float seconds;
+        internal float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
@@ -93,19 +91,13 @@ namespace UnityEngine
     {
         public static Action<int> buildScene;
 
-        internal class Routine
-        {
-            public MonoBehaviour owner;
-            public IEnumerator body;
-            public bool invoke;
-            public float due;
-        }
+        internal class Routine { public GameObject owner; public IEnumerator body; public float due; }
 
         internal static List<Routine> routines = new List<Routine>();
 
-        internal static void Start(MonoBehaviour owner, IEnumerator body, bool invoke)
+        internal static void Start(GameObject owner, IEnumerator body)
         {
-            Routine r = new Routine { owner = owner, body = body, invoke = invoke };
+            Routine r = new Routine { owner = owner, body = body };
             routines.Add(r);
             Step(r);
         }
@@ -123,17 +115,13 @@ namespace UnityEngine
             Time.time += seconds * Time.timeScale;
             foreach (GameObject go in GameObject.all.ToArray())
                 foreach (Component c in go.components.ToArray())
-                    if (go.activeSelf && c is MonoBehaviour && ((MonoBehaviour)c).enabled) ((MonoBehaviour)c).Call("Update");
+                    if (go.activeSelf && c is MonoBehaviour m && m.enabled) m.Call("Update");
             foreach (Routine r in routines.ToArray())
                 if (r.due <= Time.time && routines.Contains(r)) Step(r);
         }
     }
 
-    public static class Time
-    {
-        public static float timeScale = 1;
-        public static float time;
-    }
+    public static class Time { public static float timeScale = 1, time; }
 
     public static class Application
     {
@@ -165,7 +153,6 @@ namespace UnityEngine
     public struct Vector3
     {
         public float x, y, z;
-        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
     }
 
@@ -173,11 +160,7 @@ namespace UnityEngine
 
     public class BoxCollider : Collider { }
 
-    public class Rigidbody : Component
-    {
-        public Vector3 velocity;
-        public bool isKinematic;
-    }
+    public class Rigidbody : Component { public Vector3 velocity; public bool isKinematic; }
 
     public class AudioSource : Behaviour { public void Play() { } }
 
