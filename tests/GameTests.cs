@@ -62,7 +62,7 @@ public class GameTests
     {
         UIController ui = Load(1);
         ui.ScopeZoomSlider.GetComponent<Slider>().value = 2.7f;
-        Engine.Play(0.1f);
+        Engine.Play(1);
         Assert.Equal("5/20", ui.AmmoText.GetComponent<Text>().text);
         Assert.Equal(2, Scope(ui).zoomLevel);
     }
