@@ -10,13 +10,18 @@ public class InputControl : MonoBehaviour
         GetComponent<FPSInputController>().gunHanddle.Zoom();
     }
 
-    // The first call draws the bow, the next shoots.
+    // Pressing draws the bow, releasing shoots.
     public void firedown()
+    {
+        drawn = true;
+    }
+
+    public void fireup()
     {
         if (drawn)
         {
             GetComponent<FPSInputController>().gunHanddle.Shoot();
         }
-        drawn = !drawn;
+        drawn = false;
     }
 }

@@ -201,7 +201,7 @@ public class UIController : MonoBehaviour {
 
     public void fireup()
     {
-        GameObject.Find("FPS Player").GetComponent<InputControl>().firedown();
+        GameObject.Find("FPS Player").GetComponent<InputControl>().fireup();
     }
 
 
