@@ -88,7 +88,7 @@ public class VehicleCol : MonoBehaviour
             {
                 if(this.gameObject.GetComponent<Rigidbody>().isKinematic == false)
                 {
-                    GameObject.Find("GameManager").GetComponent<GameManager>().StartCoroutine("LevelComplete", 2d);
+                    GameObject.Find("GameManager").GetComponent<GameManager>().StartCoroutine("LevelComplete", 2f);
                     this.gameObject.GetComponent<Rigidbody>().isKinematic = true;
 
                 }
